@@ -130,4 +130,27 @@ public class GameTests
 		Assert.Equal(10, car.wheelFR.steerAngle, 4);
 		Assert.Equal(2, car.WheelRLTransform.transform.localEulerAngles.x, 4);
 	}
+
+	[Fact]
+	public void CarBrakesAndLightsOnlyWhileBrakeHeld()
+	{
+		Program.Build();
+		Program.Frame(0, 0);
+		carbasiccontrol car = Program.car;
+		Program.Frame(0, 0, At(100, 100, TouchPhase.Began));
+		Assert.Equal(500, car.wheelRL.brakeTorque);
+		Assert.Equal(500, car.wheelRR.brakeTorque);
+		Assert.Equal("brakelight", car.Backlight.renderer.material.name);
+		Program.Frame(0, 0, At(100, 100, TouchPhase.Ended));
+		Assert.Equal(0, car.wheelRL.brakeTorque);
+		Assert.Equal(0, car.wheelRR.brakeTorque);
+		Assert.Equal("idle", car.Backlight.renderer.material.name);
+
+		// Race and Brake held together, then Brake let go while racing.
+		Program.Frame(0, 0, At(900, 100, TouchPhase.Began), At(100, 100, TouchPhase.Began));
+		Program.Frame(0, 0, At(900, 100, TouchPhase.Stationary), At(100, 100, TouchPhase.Ended));
+		Assert.Equal(400, car.wheelRL.motorTorque);
+		Assert.Equal(0, car.wheelRL.brakeTorque);
+		Assert.Equal("idle", car.Backlight.renderer.material.name);
+	}
 }

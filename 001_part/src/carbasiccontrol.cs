@@ -120,13 +120,13 @@ public class carbasiccontrol : MonoBehaviour {
 
 		if (brakeValue == 1) {
 			Debug.Log("brake is touch");
-			wheelRL.brakeTorque = MaxBrakeTorque*raceValue;
-			wheelRR.brakeTorque = MaxBrakeTorque*raceValue;
 		}
+		wheelRL.brakeTorque = MaxBrakeTorque*brakeValue;
+		wheelRR.brakeTorque = MaxBrakeTorque*brakeValue;
 	}
 	void BrakeLightCheck()
 	{
-		if (raceValue == 0) {
+		if (brakeValue == 0) {
 			Backlight.renderer.material = idle;
 				} 
 
