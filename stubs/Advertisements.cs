@@ -1,5 +1,5 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): no ad network here; Show prints the ad
-// and reports how it ended.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): no ad network here; the ad fetched after
+// Initialize is ready from the next frame on, and Show prints it and reports how it ended.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -16,17 +16,22 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isSupported = true;
 		public static bool allowPrecache;
-		static bool initialized;
+		internal static bool initialized, ready;
 
 		public static void Initialize(string appId, bool testMode)
 		{
 			initialized = true;
 		}
 
+		public static bool isReady()
+		{
+			return ready;
+		}
+
 		public static void Show(string zoneId, ShowOptions options)
 		{
-			if (!initialized) {
-				Console.WriteLine("Unity Ads: not initialized, no ad");
+			if (!ready) {
+				Console.WriteLine("Unity Ads: no ad ready");
 				options.resultCallback(ShowResult.Failed);
 				return;
 			}

@@ -12,10 +12,12 @@ namespace UnityEngine
 	{
 		internal static List<GameObject> scene = new List<GameObject>();
 
-		// One frame: Start for each script not yet started, then Update for every script.
+		// One frame: a Unity Ads ad fetched since Initialize arrives, Start runs for each script not
+		// yet started, then Update for every script.
 		public static void Frame(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
+			Advertisements.Advertisement.ready = Advertisements.Advertisement.initialized;
 			List<MonoBehaviour> scripts = scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (MonoBehaviour script in scripts.Where(s => !s.started)) {
 				script.started = true;
@@ -30,6 +32,7 @@ namespace UnityEngine
 		{
 			scene.Clear();
 			PlayerPrefs.values.Clear();
+			Advertisements.Advertisement.initialized = Advertisements.Advertisement.ready = false;
 		}
 	}
 

@@ -102,9 +102,11 @@ public class GameTests
 	}
 
 	[Fact]
-	public void AdsUnityShowsAdWithGamePausedAtAwake()
+	public void AdsUnityShowsAdWithGamePausedOnceReady()
 	{
-		Assert.Contains("Unity Ads: ad shown, game paused", Printed(Program.Build));
+		Assert.DoesNotContain("Unity Ads", Printed(Program.Build));
+		Assert.Contains("Unity Ads: ad shown, game paused", Printed(() => Program.Frame(0, 0)));
+		Assert.DoesNotContain("Unity Ads", Printed(() => Program.Frame(0, 0)));
 	}
 
 	[Fact]
@@ -119,11 +121,15 @@ public class GameTests
 		Assert.Equal(400, car.wheelRL.motorTorque);
 		Assert.Equal(400, car.wheelRR.motorTorque);
 		// A touch over neither button changes nothing.
-		Program.Frame(0, 0, At(500, 500, TouchPhase.Ended));
+		Program.Frame(0, 0, At(900, 100, TouchPhase.Stationary), At(500, 500, TouchPhase.Ended));
 		Assert.Equal(400, car.wheelRL.motorTorque);
 		Program.Frame(0, 0, At(900, 100, TouchPhase.Ended));
 		Assert.Equal(0, car.wheelRL.motorTorque);
 		Assert.Equal(0, car.wheelRR.motorTorque);
+		// A finger that slides off Race before lifting lets go.
+		Program.Frame(0, 0, At(900, 100, TouchPhase.Began));
+		Program.Frame(0, 0, At(600, 100, TouchPhase.Moved));
+		Assert.Equal(0, car.wheelRL.motorTorque);
 
 		Program.Frame(0.5f, 60);
 		Assert.Equal(10, car.wheelFL.steerAngle, 4);

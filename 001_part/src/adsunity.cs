@@ -3,6 +3,8 @@ using UnityEngine.Advertisements;
 
 public class adsunity : MonoBehaviour
 {
+	// Kept until Update shows the ad, once one is ready.
+	ShowOptions options;
 
 	// Use this for initialization
 	void Awake ()
@@ -12,15 +14,13 @@ public class adsunity : MonoBehaviour
 					Advertisement.allowPrecache = true;
 					Advertisement.Initialize("UNITY_ADS_GAME_ID", false);
 				}
-				ShowOptions options = new ShowOptions();
+				options = new ShowOptions();
 				// Pause the game while the ad shows; the result callback ignores how the ad ended.
 				options.pause = true;
 				
 				options.resultCallback = result =>
 				{
 				};
-				
-				Advertisement.Show(null, options);
 
 	}
 
@@ -31,5 +31,9 @@ public class adsunity : MonoBehaviour
 	}
 
 	void Update() {
+		if (options != null && Advertisement.isReady()) {
+			Advertisement.Show(null, options);
+			options = null;
+		}
 	}
 }

@@ -59,13 +59,14 @@ public class carbasiccontrol : MonoBehaviour {
 	}
 
 	void TouchTest(){
-
+		// Both buttons start each frame released, so a finger that slides off lets go.
+		raceValue = 0;
+		brakeValue = 0;
 
 
 		if (Input.touches.Length <= 0) {
 		} else {
-			// Only touches over a button count, Race checked first; Stationary touches change
-			// nothing.
+			// Only touches over a button count, Race checked first; Stationary touches hold it.
 			for(int i =0; i<Input.touchCount; i++){
 
 				if(Race.guiTexture.HitTest(Input.GetTouch(i).position)){
@@ -78,7 +79,7 @@ public class carbasiccontrol : MonoBehaviour {
 						raceValue=0;
 					}
 
-					if(Input.GetTouch(i).phase == TouchPhase.Moved){
+					if(Input.GetTouch(i).phase == TouchPhase.Moved || Input.GetTouch(i).phase == TouchPhase.Stationary){
 						raceValue=1;
 					}
 
@@ -93,7 +94,7 @@ public class carbasiccontrol : MonoBehaviour {
 						brakeValue=0;
 					}
 					
-					if(Input.GetTouch(i).phase == TouchPhase.Moved){
+					if(Input.GetTouch(i).phase == TouchPhase.Moved || Input.GetTouch(i).phase == TouchPhase.Stationary){
 						brakeValue=1;
 						Debug.Log("brake aplied");
 					}
