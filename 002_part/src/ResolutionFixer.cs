@@ -47,35 +47,35 @@ public class ResolutionFixer : MonoBehaviour
         // flags compounds their effects.
         if (ChangeX)
         {
-            transform.localScale = new Vector3((((Component)this).transform.localScale.x * ratiox) / ratioy, ((Component)this).transform.localScale.y, ((Component)this).transform.localScale.z);
+            transform.localScale = new Vector3((transform.localScale.x * ratiox) / ratioy, transform.localScale.y, transform.localScale.z);
             // The offset from the camera is scaled by the same factor as the object, so gaps
             // between stretched objects grow with them and a centred object stays in place.
-            xdistance = ((Component)this).transform.position.x - MainCamera.position.x;
+            xdistance = transform.position.x - MainCamera.position.x;
             newxdistance = xdistance * (ratiox / ratioy);
-            ((Component)this).transform.position = new Vector3(((Component)this).transform.position.x + (newxdistance - xdistance), ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+            transform.position = new Vector3(transform.position.x + (newxdistance - xdistance), transform.position.y, transform.position.z);
         }
         if (ChangeY)
         {
-            transform.localScale = new Vector3(((Component)this).transform.localScale.x, (((Component)this).transform.localScale.y * ratioy) / ratiox, ((Component)this).transform.localScale.z);
-            xdistance = ((Component)this).transform.position.y - MainCamera.position.y;
+            transform.localScale = new Vector3(transform.localScale.x, (transform.localScale.y * ratioy) / ratiox, transform.localScale.z);
+            xdistance = transform.position.y - MainCamera.position.y;
             newxdistance = xdistance * (ratioy / ratiox);
-            ((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y + (newxdistance - xdistance), ((Component)this).transform.position.z);
+            transform.position = new Vector3(transform.position.x, transform.position.y + (newxdistance - xdistance), transform.position.z);
         }
         if (ChangeXRotated)
         {
             // The rotated variant stretches local Y while shifting along world X, for an object
             // turned a quarter turn so its local Y lies along the screen's width.
-            transform.localScale = new Vector3(((Component)this).transform.localScale.x, (((Component)this).transform.localScale.y * ratiox) / ratioy, ((Component)this).transform.localScale.z);
-            xdistance = ((Component)this).transform.position.x - MainCamera.position.x;
+            transform.localScale = new Vector3(transform.localScale.x, (transform.localScale.y * ratiox) / ratioy, transform.localScale.z);
+            xdistance = transform.position.x - MainCamera.position.x;
             newxdistance = xdistance * (ratiox / ratioy);
-            ((Component)this).transform.position = new Vector3(((Component)this).transform.position.x + (newxdistance - xdistance), ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+            transform.position = new Vector3(transform.position.x + (newxdistance - xdistance), transform.position.y, transform.position.z);
         }
         if (ChangeYRotated)
         {
-            transform.localScale = new Vector3((((Component)this).transform.localScale.x * ratioy) / ratiox, ((Component)this).transform.localScale.y, ((Component)this).transform.localScale.z);
-            xdistance = ((Component)this).transform.position.y - MainCamera.position.y;
+            transform.localScale = new Vector3((transform.localScale.x * ratioy) / ratiox, transform.localScale.y, transform.localScale.z);
+            xdistance = transform.position.y - MainCamera.position.y;
             newxdistance = xdistance * (ratioy / ratiox);
-            ((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this).transform.position.y + (newxdistance - xdistance), ((Component)this).transform.position.z);
+            transform.position = new Vector3(transform.position.x, transform.position.y + (newxdistance - xdistance), transform.position.z);
         }
     }
 
